@@ -16,6 +16,17 @@ namespace UxThemeTool
 			m_propTableIndex = propTableIndex;
 		}
 
+		/// <summary>
+		/// The item's entry name in the schema table.
+		/// </summary>
+		public virtual string Name
+		{
+			get
+			{
+				return CPropTable.Entries[m_propTableIndex].Name;
+			}
+		}
+
 		private void Destroy()
 		{
 		}
