@@ -4,6 +4,7 @@ using global::System.Collections.Generic;
 using global::System.ComponentModel;
 using global::System.Drawing;
 using global::System.Runtime.InteropServices;
+using NativeMethods = global::Module1;
 
 namespace UxThemeTool;
 
@@ -68,8 +69,163 @@ public class CUxTheme : IDisposable
         CVisualStylesXP* ptr2 = m_pXpStyle;
         if (ptr2 != null)
         {
-            NativeMethods.CVisualStylesXP_Destruct(ptr2);
+            NativeMethods.DestroyVisualStylesXP(ptr2);
             NativeMethods.delete(ptr2);
+        }
+    }
+
+    /// <summary>
+    /// Opens the theme data of a class list for a window (or none). Where no theme data matches,
+    /// the handle stays null and later calls answer as the visual-styles API does for one.
+    /// </summary>
+    public static unsafe CUxTheme OpenTheme(System.Windows.Forms.IWin32Window window, string classList)
+    {
+        CUxTheme theme = new CUxTheme(null);
+        HWND__* hwnd = window != null ? (HWND__*)window.Handle : null;
+        fixed (char* pszClassList = classList)
+        {
+            theme.m_hTheme = NativeMethods.OpenThemeData(theme.m_pXpStyle, hwnd, (ushort*)pszClassList);
+        }
+        return theme;
+    }
+
+    public static unsafe bool IsAppThemed
+    {
+        [return: MarshalAs(UnmanagedType.U1)]
+        get
+        {
+            using (CUxTheme theme = new CUxTheme(null))
+            {
+                return NativeMethods.IsAppThemed(theme.m_pXpStyle) != 0;
+            }
+        }
+    }
+
+    public static string CurrentThemeName
+    {
+        get
+        {
+            return GetCurrentThemeName(0);
+        }
+    }
+
+    public static string CurrentThemeColorName
+    {
+        get
+        {
+            return GetCurrentThemeName(1);
+        }
+    }
+
+    public static string CurrentThemeSizeName
+    {
+        get
+        {
+            return GetCurrentThemeName(2);
+        }
+    }
+
+    /// <summary>
+    /// One of the three strings of the current theme: its file name (0), colour scheme (1) or
+    /// size (2); empty where no theme is in use.
+    /// </summary>
+    private static unsafe string GetCurrentThemeName(int which)
+    {
+        const int length = 260;
+        char* names = stackalloc char[3 * length];
+        int hr;
+        using (CUxTheme theme = new CUxTheme(null))
+        {
+            hr = NativeMethods.GetCurrentThemeName(theme.m_pXpStyle, (ushort*)names, length, (ushort*)(names + length), length, (ushort*)(names + 2 * length), length);
+        }
+        return hr < 0 ? string.Empty : new string(names + which * length);
+    }
+
+    public unsafe void DrawBackground(Graphics graphics, int PartId, int StateId, Rectangle Rect)
+    {
+        DrawBackground(graphics, PartId, StateId, Rect, null);
+    }
+
+    public unsafe void DrawBackground(Graphics graphics, int PartId, int StateId, Rectangle Rect, Rectangle ClipRect)
+    {
+        tagRECT clipRect = ToRect(ClipRect);
+        DrawBackground(graphics, PartId, StateId, Rect, &clipRect);
+    }
+
+    /// <summary>
+    /// Draws on the Graphics' device context; a failed HRESULT raises an ExternalException.
+    /// </summary>
+    private unsafe void DrawBackground(Graphics graphics, int PartId, int StateId, Rectangle Rect, tagRECT* pClipRect)
+    {
+        tagRECT rect = ToRect(Rect);
+        IntPtr hdc = graphics.GetHdc();
+        try
+        {
+            ThrowIfFailed(NativeMethods.DrawThemeBackground(m_pXpStyle, m_hTheme, (HDC__*)hdc, PartId, StateId, &rect, pClipRect), "DrawThemeBackground");
+        }
+        finally
+        {
+            graphics.ReleaseHdc(hdc);
+        }
+    }
+
+    public unsafe void DrawText(Graphics graphics, int PartId, int StateId, string Text, int CharCount, DrawTextFlags TextFlags, [MarshalAs(UnmanagedType.U1)] bool Grayed, Rectangle Rect)
+    {
+        tagRECT rect = ToRect(Rect);
+        IntPtr hdc = graphics.GetHdc();
+        try
+        {
+            fixed (char* pszText = Text)
+            {
+                // DTT_GRAYED (1) in the second flags word draws the text grayed.
+                ThrowIfFailed(NativeMethods.DrawThemeText(m_pXpStyle, m_hTheme, (HDC__*)hdc, PartId, StateId, (ushort*)pszText, CharCount, (uint)TextFlags, Grayed ? 1u : 0u, &rect), "DrawThemeText");
+            }
+        }
+        finally
+        {
+            graphics.ReleaseHdc(hdc);
+        }
+    }
+
+    public unsafe Size GetPartSize(Graphics graphics, int PartId, int StateId, ThemeSize eSize)
+    {
+        tagSIZE size;
+        IntPtr hdc = graphics.GetHdc();
+        try
+        {
+            ThrowIfFailed(NativeMethods.GetThemePartSize(m_pXpStyle, m_hTheme, (HDC__*)hdc, PartId, StateId, null, (THEMESIZE)eSize, &size), "GetThemePartSize");
+        }
+        finally
+        {
+            graphics.ReleaseHdc(hdc);
+        }
+        return new Size(size.cx, size.cy);
+    }
+
+    /// <summary>
+    /// The theme's colour for a property, decoded as GetSysColor decodes one, or Fallback where the
+    /// theme has none.
+    /// </summary>
+    public unsafe Color GetColor(int PartId, int StateId, int PropId, Color Fallback)
+    {
+        uint num;
+        if (NativeMethods.GetThemeColor(m_pXpStyle, m_hTheme, PartId, StateId, PropId, &num) < 0)
+        {
+            return Fallback;
+        }
+        return Color.FromArgb((byte)num, (byte)(num >> 8), (byte)(num >> 16));
+    }
+
+    private static tagRECT ToRect(Rectangle rectangle)
+    {
+        return new tagRECT { left = rectangle.Left, top = rectangle.Top, right = rectangle.Right, bottom = rectangle.Bottom };
+    }
+
+    private static void ThrowIfFailed(int hr, string function)
+    {
+        if (hr < 0)
+        {
+            throw new ExternalException(function + " failed", hr);
         }
     }
 
@@ -145,6 +301,25 @@ public sealed class CThemePartState : CThemeItem, IRenderableItem
     private int m_ID;
 
     private IHasThemePartId m_Parent;
+
+    internal CThemePartState(int propTableIndex, IHasThemePartId parent)
+        : base(propTableIndex)
+    {
+        var flag = false;
+        try
+        {
+            m_ID = CPropTable.Entries[propTableIndex].Id;
+            m_Parent = parent;
+            flag = true;
+        }
+        finally
+        {
+            if (!flag)
+            {
+                base.Dispose(true);
+            }
+        }
+    }
 
     public int StateId
     {
@@ -395,6 +570,28 @@ public sealed class CStatesCollection : CThemeItemCollection
 {
     private IHasThemePartId m_Parent;
 
+    /// <summary>
+    /// The states of the group "<name>STATES", found by name anywhere in the table, so SPIN's part
+    /// UP finds the group listed under PAGE; none where the schema has no such group.
+    /// </summary>
+    internal CStatesCollection(int parentIndex, string parentName, IHasThemePartId parent)
+        : base(FindEntry(parentName + "STATES"))
+    {
+        var flag = false;
+        try
+        {
+            m_Parent = parent;
+            flag = true;
+        }
+        finally
+        {
+            if (!flag)
+            {
+                base.Dispose(true);
+            }
+        }
+    }
+
     private void ReleaseResources()
     {
     }
@@ -454,6 +651,26 @@ public sealed class CThemePart : CThemeItem, IHasThemePartId, IRenderableItem
     private int m_ID;
 
     private IHasThemePartId m_Parent;
+
+    internal CThemePart(int propTableIndex, IHasThemePartId parent)
+        : base(propTableIndex)
+    {
+        var flag = false;
+        try
+        {
+            m_ID = CPropTable.Entries[propTableIndex].Id;
+            m_Parent = parent;
+            m_States = new CStatesCollection(propTableIndex, Name, this);
+            flag = true;
+        }
+        finally
+        {
+            if (!flag)
+            {
+                base.Dispose(true);
+            }
+        }
+    }
 
     private void ReleaseResources()
     {
