@@ -1733,7 +1733,8 @@ namespace ManagedThemeExplorer
                 L4.BackColor = ux.GetSysColor(4);
                 L5.BackColor = ux.GetSysColor(5);
                 L6.BackColor = ux.GetSysColor(6);
-                L7.BackColor = ux.GetSysColor(8);
+                L7.BackColor = ux.GetSysColor(7);
+                L8.BackColor = ux.GetSysColor(8);
 
                 L9.BackColor = ux.GetSysColor(9);
                 L10.BackColor = ux.GetSysColor(10);
@@ -1770,6 +1771,7 @@ namespace ManagedThemeExplorer
                 L5.BackColor = c;
                 L6.BackColor = c;
                 L7.BackColor = c;
+                L8.BackColor = c;
                 L9.BackColor = c;
                 L10.BackColor = c;
                 L11.BackColor = c;
@@ -1831,9 +1833,9 @@ namespace ManagedThemeExplorer
                     i.DrawText(
                         graphics,
                         GetTreeText(treeView1.SelectedNode),
-                        UxThemeTool.DrawTextFlags.DT_WORD_ELLIPSIS
-                        | UxThemeTool.DrawTextFlags.DT_WORDBREAK
-                        | UxThemeTool.DrawTextFlags.DT_CENTER,
+                        UxThemeTool.DrawTextFlags.dt_WORD_ELLIPSIS
+                        | UxThemeTool.DrawTextFlags.dt_WORDBREAK
+                        | UxThemeTool.DrawTextFlags.dt_CENTER,
                         false,
                         TextPanel.Bounds);
                 }
