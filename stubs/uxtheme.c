@@ -122,6 +122,11 @@ __attribute__((constructor)) static void load_theme_data(void)
     loaded = 1;
 }
 
+__attribute__((destructor)) static void free_theme_data(void)
+{
+    free(records);
+}
+
 /* The class a theme handle stands for: handle n is the class of record n - 1. */
 static const char *class_of(void *theme)
 {
