@@ -39,11 +39,12 @@ public abstract partial class CThemeItemCollection
 
     private protected int GetItemTableIndex(string name)
     {
-        for (int index = 0; index < Count; index++)
+        int end = m_StartIndex + 1 + Count;
+        for (int index = m_StartIndex + 1; index < end; index++)
         {
-            if (string.Equals(CPropTable.Entries[m_StartIndex + 1 + index].Name, name, StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(CPropTable.Entries[index].Name, name, StringComparison.OrdinalIgnoreCase))
             {
-                return m_StartIndex + 1 + index;
+                return index;
             }
         }
         throw new ArgumentException("The collection has no item of that name", nameof(name));
