@@ -62,8 +62,8 @@ public class CUxTheme : IDisposable
         {
             NativeMethods.CloseThemeData(m_pXpStyle, ptr);
         }
-        // Clearing the handle makes Handle report zero after release and skips the close on a
-        // second call.
+        // Clearing the handle and the helper makes Handle report zero after release and skips the
+        // close and the free on a second call.
         m_hTheme = null;
         GC.SuppressFinalize(this);
         CVisualStylesXP* ptr2 = m_pXpStyle;
@@ -71,6 +71,7 @@ public class CUxTheme : IDisposable
         {
             NativeMethods.DestroyVisualStylesXP(ptr2);
             NativeMethods.delete(ptr2);
+            m_pXpStyle = null;
         }
     }
 
@@ -855,6 +856,7 @@ public sealed class CWindowTheme : CThemeItem, IHasThemePartId
 
     private void ReleaseResources()
     {
+        m_UxTheme.Dispose();
     }
 
     public CPartsCollection Parts

@@ -74,6 +74,19 @@ public class ThemeApiTests
     }
 
     [Fact]
+    public void DisposingAClassReleasesItsThemeAndASecondDisposeDoesNothing()
+    {
+        CWindowTheme button = new CThemeInfo()[0];
+        Assert.NotEqual(IntPtr.Zero, button.UxTheme.Handle);
+
+        button.Dispose();
+        Assert.Equal(IntPtr.Zero, button.UxTheme.Handle);
+        // Frees nothing a second time.
+        button.Dispose();
+        Assert.Equal(IntPtr.Zero, button.UxTheme.Handle);
+    }
+
+    [Fact]
     public void AFailedCallRaisesExternalException()
     {
         using (CUxTheme theme = CUxTheme.OpenTheme(null, "NOSUCHCLASS"))
