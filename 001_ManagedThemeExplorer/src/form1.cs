@@ -1753,11 +1753,11 @@ namespace ManagedThemeExplorer
                 L22.BackColor = ux.GetSysColor(22);
                 L23.BackColor = ux.GetSysColor(23);
                 L24.BackColor = ux.GetSysColor(24);
-                L25.BackColor = ux.GetSysColor(25);
-                L26.BackColor = ux.GetSysColor(26); //GRADIENTACTIVECAPTION
-                L27.BackColor = ux.GetSysColor(27); //GRADIENTINACTIVECAPTION
-                L28.BackColor = ux.GetSysColor(28); //MENUHILIGHT
-                L29.BackColor = ux.GetSysColor(29); //MENUBAR
+                L25.BackColor = ux.GetSysColor(26); //HOTLIGHT
+                L26.BackColor = ux.GetSysColor(27); //GRADIENTACTIVECAPTION
+                L27.BackColor = ux.GetSysColor(28); //GRADIENTINACTIVECAPTION
+                L28.BackColor = ux.GetSysColor(29); //MENUHILIGHT
+                L29.BackColor = ux.GetSysColor(30); //MENUBAR
 
             }
             else

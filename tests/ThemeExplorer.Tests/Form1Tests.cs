@@ -59,13 +59,16 @@ public class Form1Tests
         return color.ToArgb() & 0xffffff;
     }
 
+    /// <summary>
+    /// L0 to L24 show colours 0 to 24; L25 to L29 show 26 (HOTLIGHT) to 30 (MENUBAR), as captioned.
+    /// </summary>
     private static void AssertSystemSwatches(Form form)
     {
         using (CUxTheme theme = CUxTheme.OpenTheme(null, "BUTTON"))
         {
             for (int n = 0; n <= 29; n++)
             {
-                Assert.Equal(Rgb(theme.GetSysColor(n)), Rgb(form.Controls["L" + n].BackColor));
+                Assert.Equal(Rgb(theme.GetSysColor(n < 25 ? n : n + 1)), Rgb(form.Controls["L" + n].BackColor));
             }
         }
     }
