@@ -1,4 +1,4 @@
-// Stand-in for the C++ runtime's module start-up support (msvcmrt) that Module1's start-up code
+// Stand-in for the C++ runtime's module start-up support (msvcmrt) that NativeMethods' start-up code
 // calls. Only the names are declared, so the library compiles; nothing in the program starts the
 // module initialisation, and no C runtime is written here.
 using System.Runtime.InteropServices;
@@ -40,7 +40,7 @@ namespace CrtImplementationDetails
 	}
 }
 
-internal partial class Module1
+internal partial class NativeMethods
 {
 	internal static uint __native_dllmain_reason;
 

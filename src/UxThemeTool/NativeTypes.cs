@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
-// The native Win32 types and classes that Module1 and STextMetric name, declared as the value types
-// a mixed assembly carries for them. Most are only passed around by pointer, and the handle types
-// stay opaque.
+// The native Win32 types and classes that NativeMethods and STextMetric name, declared as the value
+// types a mixed assembly carries for them. Most are only passed around by pointer, and the handle
+// types stay opaque.
 
 internal struct HWND__
 {

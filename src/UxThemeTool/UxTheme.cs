@@ -4,7 +4,6 @@ using global::System.Collections.Generic;
 using global::System.ComponentModel;
 using global::System.Drawing;
 using global::System.Runtime.InteropServices;
-using NativeMethods = global::Module1;
 
 namespace UxThemeTool;
 

@@ -6,7 +6,7 @@ using System.Security;
 /// the helper loaded; where there is no library, or no such entry point, the matching *Fallback
 /// routine answers with the same arguments.
 /// </summary>
-internal partial class Module1
+internal partial class NativeMethods
 {
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
