@@ -21,32 +21,32 @@ public class CUxTheme : IDisposable
     {
         // Allocates raw native memory for the helper and constructs it in place; if the
         // constructor throws, the finally block frees the allocation so it does not leak.
-        CVisualStylesXP* ptr = (CVisualStylesXP*)NativeMethods.@new(4u);
-        bool flag = false;
-        CVisualStylesXP* ptr2;
+        CVisualStylesXP* memory = (CVisualStylesXP*)NativeMethods.@new(4u);
+        bool constructed = false;
+        CVisualStylesXP* visualStyles;
         try
         {
-            if (ptr != null)
+            if (memory != null)
             {
-                ptr2 = NativeMethods.CVisualStylesXP_Construct(ptr);
-                flag = true;
+                visualStyles = NativeMethods.CVisualStylesXP_Construct(memory);
+                constructed = true;
             }
             else
             {
-                ptr2 = null;
-                flag = true;
+                visualStyles = null;
+                constructed = true;
             }
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                NativeMethods.delete(ptr);
+                NativeMethods.delete(memory);
             }
         }
         // A null allocation leaves m_pXpStyle null, and later calls pass that null straight to the
         // native entry points.
-        m_pXpStyle = ptr2;
+        m_pXpStyle = visualStyles;
         m_hTheme = hTheme;
     }
 
@@ -56,20 +56,18 @@ public class CUxTheme : IDisposable
     /// </summary>
     private unsafe void ReleaseTheme()
     {
-        void* ptr = m_hTheme;
-        if (ptr != null)
+        if (m_hTheme != null)
         {
-            NativeMethods.CloseThemeData(m_pXpStyle, ptr);
+            NativeMethods.CloseThemeData(m_pXpStyle, m_hTheme);
         }
         // Clearing the handle and the helper makes Handle report zero after release and skips the
         // close and the free on a second call.
         m_hTheme = null;
         GC.SuppressFinalize(this);
-        CVisualStylesXP* ptr2 = m_pXpStyle;
-        if (ptr2 != null)
+        if (m_pXpStyle != null)
         {
-            NativeMethods.DestroyVisualStylesXP(ptr2);
-            NativeMethods.delete(ptr2);
+            NativeMethods.DestroyVisualStylesXP(m_pXpStyle);
+            NativeMethods.delete(m_pXpStyle);
             m_pXpStyle = null;
         }
     }
@@ -208,12 +206,12 @@ public class CUxTheme : IDisposable
     /// </summary>
     public unsafe Color GetColor(int PartId, int StateId, int PropId, Color Fallback)
     {
-        uint num;
-        if (NativeMethods.GetThemeColor(m_pXpStyle, m_hTheme, PartId, StateId, PropId, &num) < 0)
+        uint color;
+        if (NativeMethods.GetThemeColor(m_pXpStyle, m_hTheme, PartId, StateId, PropId, &color) < 0)
         {
             return Fallback;
         }
-        return Color.FromArgb((byte)num, (byte)(num >> 8), (byte)(num >> 16));
+        return Color.FromArgb((byte)color, (byte)(color >> 8), (byte)(color >> 16));
     }
 
     private static tagRECT ToRect(Rectangle rectangle)
@@ -233,15 +231,13 @@ public class CUxTheme : IDisposable
     public unsafe bool IsPartDefined(int PartId, int StateId)
     {
         // The native call returns an integer flag; only exactly 1 counts as true.
-        bool flag = NativeMethods.IsThemePartDefined(m_pXpStyle, m_hTheme, PartId, StateId) == 1;
-        return flag;
+        return NativeMethods.IsThemePartDefined(m_pXpStyle, m_hTheme, PartId, StateId) == 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool IsBackgroundPartiallyTransparent(int PartId, int StateId)
     {
-        bool flag = NativeMethods.IsThemeBackgroundPartiallyTransparent(m_pXpStyle, m_hTheme, PartId, StateId) == 1;
-        return flag;
+        return NativeMethods.IsThemeBackgroundPartiallyTransparent(m_pXpStyle, m_hTheme, PartId, StateId) == 1;
     }
 
     public Brush GetSysColorBrush(int ColorId)
@@ -253,8 +249,7 @@ public class CUxTheme : IDisposable
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool GetSysBool(int BoolId)
     {
-        bool flag = NativeMethods.GetThemeSysBool(m_pXpStyle, m_hTheme, BoolId) == 1;
-        return flag;
+        return NativeMethods.GetThemeSysBool(m_pXpStyle, m_hTheme, BoolId) == 1;
     }
 
     public unsafe int GetSysSize(int SizeId)
@@ -266,8 +261,8 @@ public class CUxTheme : IDisposable
     {
         // The native color is laid out as red in the low byte, then green, then blue. For example
         // 0x00FF8040 becomes R=0x40, G=0x80, B=0xFF, and alpha is always 255.
-        uint num = NativeMethods.GetThemeSysColor(m_pXpStyle, m_hTheme, ColorId);
-        return Color.FromArgb((byte)num, (byte)(num >> 8), (byte)(num >> 16));
+        uint color = NativeMethods.GetThemeSysColor(m_pXpStyle, m_hTheme, ColorId);
+        return Color.FromArgb((byte)color, (byte)(color >> 8), (byte)(color >> 16));
     }
 
     public unsafe IntPtr Handle
@@ -305,16 +300,16 @@ public sealed class CThemePartState : CThemeItem, IRenderableItem
     internal CThemePartState(int propTableIndex, IHasThemePartId parent)
         : base(propTableIndex)
     {
-        var flag = false;
+        var constructed = false;
         try
         {
             m_ID = CPropTable.Entries[propTableIndex].Id;
             m_Parent = parent;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 base.Dispose(true);
             }
@@ -370,8 +365,7 @@ public sealed class CThemePartState : CThemeItem, IRenderableItem
         {
             // SystemColors.ControlText is the fallback when the theme gives no value for property
             // 3803.
-            Color controlText = SystemColors.ControlText;
-            return m_Parent.UxTheme.GetColor(m_Parent.ThemePartId, m_ID, 3803, controlText);
+            return m_Parent.UxTheme.GetColor(m_Parent.ThemePartId, m_ID, 3803, SystemColors.ControlText);
         }
     }
 
@@ -425,18 +419,16 @@ public sealed class CThemeItemEnumerator : IEnumerator, IDisposable
     {
         get
         {
-            object enumeratorItem;
             try
             {
                 // Reading Current before MoveNext, or after the end, turns an index error into
                 // InvalidOperationException, which is what IEnumerator expects.
-                enumeratorItem = m_Collection.GetEnumeratorItem(m_CurrentIndex);
+                return m_Collection.GetEnumeratorItem(m_CurrentIndex);
             }
             catch (IndexOutOfRangeException)
             {
                 throw new InvalidOperationException();
             }
-            return enumeratorItem;
         }
     }
 
@@ -445,9 +437,8 @@ public sealed class CThemeItemEnumerator : IEnumerator, IDisposable
     {
         // The index starts at -1, so the first call moves it to 0; an empty collection returns
         // false at once.
-        int num = m_CurrentIndex + 1;
-        m_CurrentIndex = num;
-        return num < m_CountCache;
+        m_CurrentIndex++;
+        return m_CurrentIndex < m_CountCache;
     }
 
     public void Reset()
@@ -526,15 +517,15 @@ public abstract partial class CThemeItemCollection : IThemeItemCollection, IDisp
         {
             throw new ArgumentException("The array is not large enough to copy the collection contents into", "array");
         }
-        int num = 0;
+        int index = 0;
         if (0 < Count)
         {
             do
             {
-                array.SetValue(GetEnumeratorItem(num), num + startIndex);
-                num++;
+                array.SetValue(GetEnumeratorItem(index), index + startIndex);
+                index++;
             }
-            while (num < Count);
+            while (index < Count);
         }
     }
 
@@ -577,15 +568,15 @@ public sealed class CStatesCollection : CThemeItemCollection
     internal CStatesCollection(int parentIndex, string parentName, IHasThemePartId parent)
         : base(FindEntry(parentName + "STATES"))
     {
-        var flag = false;
+        var constructed = false;
         try
         {
             m_Parent = parent;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 base.Dispose(true);
             }
@@ -599,11 +590,11 @@ public sealed class CStatesCollection : CThemeItemCollection
     /// <summary>
     /// Each lookup builds a new state object, so two lookups return different instances.
     /// </summary>
-    public CThemePartState this[string partName]
+    public CThemePartState this[string stateName]
     {
         get
         {
-            return new CThemePartState(GetItemTableIndex(partName), m_Parent);
+            return new CThemePartState(GetItemTableIndex(stateName), m_Parent);
         }
     }
 
@@ -655,17 +646,17 @@ public sealed class CThemePart : CThemeItem, IHasThemePartId, IRenderableItem
     internal CThemePart(int propTableIndex, IHasThemePartId parent)
         : base(propTableIndex)
     {
-        var flag = false;
+        var constructed = false;
         try
         {
             m_ID = CPropTable.Entries[propTableIndex].Id;
             m_Parent = parent;
             m_States = new CStatesCollection(propTableIndex, Name, this);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 base.Dispose(true);
             }
@@ -738,8 +729,7 @@ public sealed class CThemePart : CThemeItem, IHasThemePartId, IRenderableItem
     {
         get
         {
-            Color controlText = SystemColors.ControlText;
-            return m_Parent.UxTheme.GetColor(m_ID, 0, 3803, controlText);
+            return m_Parent.UxTheme.GetColor(m_ID, 0, 3803, SystemColors.ControlText);
         }
     }
 
@@ -769,15 +759,15 @@ public sealed class CPartsCollection : CThemeItemCollection
     internal CPartsCollection(int parentIndex, IHasThemePartId parent)
         : base(parentIndex)
     {
-        var flag = false;
+        var constructed = false;
         try
         {
             m_Parent = parent;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 base.Dispose(true);
             }
@@ -834,7 +824,7 @@ public sealed class CWindowTheme : CThemeItem, IHasThemePartId
     public CWindowTheme(int propTableIndex)
         : base(propTableIndex)
     {
-        var flag = false;
+        var constructed = false;
         try
         {
             // Name must already give the bare class name here, because the theme is opened with it
@@ -842,11 +832,11 @@ public sealed class CWindowTheme : CThemeItem, IHasThemePartId
             m_UxTheme = CUxTheme.OpenTheme(null, Name);
             m_Parts = new CPartsCollection(propTableIndex, this);
             m_States = new CStatesCollection(propTableIndex, Name, this);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 base.Dispose(true);
             }
@@ -879,8 +869,7 @@ public sealed class CWindowTheme : CThemeItem, IHasThemePartId
         get
         {
             string name = base.Name;
-            int num = name.LastIndexOf("PARTS");
-            return name.Substring(0, num);
+            return name.Substring(0, name.LastIndexOf("PARTS"));
         }
     }
 
@@ -978,13 +967,13 @@ public sealed partial class CThemeInfo : IThemeItemCollection, IDisposable
         return new CThemeItemEnumerator(this);
     }
 
-    public void CopyTo(Array parray, int startIndex)
+    public void CopyTo(Array array, int startIndex)
     {
-        if (parray == null)
+        if (array == null)
         {
             throw new NullReferenceException();
         }
-        if (parray.Rank != 1)
+        if (array.Rank != 1)
         {
             throw new ArgumentException("Array must be one dimensional", "array");
         }
@@ -992,19 +981,19 @@ public sealed partial class CThemeInfo : IThemeItemCollection, IDisposable
         {
             throw new ArgumentOutOfRangeException("startIndex", "startIndex must be greater or equal to 0");
         }
-        if (startIndex + Count > parray.Length)
+        if (startIndex + Count > array.Length)
         {
             throw new ArgumentException("The array is not large enough to copy the collection contents into", "array");
         }
-        int num = 0;
+        int index = 0;
         if (0 < Count)
         {
             do
             {
-                parray.SetValue(this[num], num + startIndex);
-                num++;
+                array.SetValue(this[index], index + startIndex);
+                index++;
             }
-            while (num < Count);
+            while (index < Count);
         }
     }
 
