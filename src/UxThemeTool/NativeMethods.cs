@@ -446,28 +446,19 @@ internal partial class NativeMethods
 	{
 		// uint.MaxValue marks "no reason recorded", so not being inside DllMain at all counts as
 		// safe.
-		byte inDllMain = (byte)((__native_dllmain_reason != uint.MaxValue) ? 1 : 0);
-		if (inDllMain == 0)
+		bool inDllMain = __native_dllmain_reason != uint.MaxValue;
+		if (!inDllMain)
 		{
 			return true;
 		}
-		byte inVcclrit = (byte)((__native_vcclrit_reason != uint.MaxValue) ? 1 : 0);
-		if (inVcclrit != 0)
+		bool inVcclrit = __native_vcclrit_reason != uint.MaxValue;
+		if (inVcclrit)
 		{
 			return true;
 		}
-		int result;
 		// Inside DllMain, only DLL_PROCESS_ATTACH (1) and DLL_PROCESS_DETACH (0) are rejected.
 		// Other reasons, such as thread attach/detach, are allowed.
-		if ((byte)((__native_dllmain_reason == 1) ? 1 : 0) == 0 && (byte)((__native_dllmain_reason == 0) ? 1 : 0) == 0)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return __native_dllmain_reason != 1 && __native_dllmain_reason != 0;
 	}
 
 	internal unsafe static int DoNothing(void* cookie)
@@ -480,19 +471,10 @@ internal partial class NativeMethods
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		int result;
 		// True if the per-process part exists and has not run, or if the native part exists, has
 		// not run and native startup is still uninitialized. A native startup begun elsewhere
 		// suppresses re-initialization.
-		if (HasPerProcess() && !initializedPerProcess || HasNative() && !initializedNative && __native_startup_state == __enative_startup_state.__uninitialized)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return HasPerProcess() && !initializedPerProcess || HasNative() && !initializedNative && __native_startup_state == __enative_startup_state.__uninitialized;
 	}
 
 	internal static void ResetInitialized()
@@ -674,17 +656,16 @@ internal partial class NativeMethods
 	{
 		// The handle starts with a null target. It is stored as a 32-bit value in the first 4
 		// bytes, and DestroyStringRoot must free it.
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)root = (int)intPtr.ToPointer();
+		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)root = (int)handle.ToPointer();
 		return root;
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void DestroyStringRoot(StringRoot* root)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)root);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
+		handle.Free();
 		*(int*)root = 0;
 	}
 
@@ -693,17 +674,15 @@ internal partial class NativeMethods
 	{
 		// Requires a root already set up by ConstructStringRoot; the handle is read from its first
 		// 4 bytes.
-		IntPtr intPtr = new IntPtr(*(int*)root);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Target = message;
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
+		handle.Target = message;
 		return root;
 	}
 
 	internal unsafe static string GetStringRootTarget(StringRoot* root)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)root);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		return (string)gCHandle.Target;
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
+		return (string)handle.Target;
 	}
 
 	internal unsafe static void RegisterAppDomainCleanup()
@@ -725,14 +704,13 @@ internal partial class NativeMethods
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (EnsureLockInitialized() == flag)
+		if (EnsureLockInitialized())
 		{
 			// 128 bytes give 32 slots of 4-byte function pointers, matching __exit_list_size.
 			// Begin equal to end means the list is empty.
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			IntPtr exitList = Marshal.AllocHGlobal(128);
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(exitList.ToPointer());
 			__onexitend_m = __onexitbegin_m;
 			__exit_list_size = 32u;
 			result = 1;
@@ -743,14 +721,13 @@ internal partial class NativeMethods
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureLockInitialized() == flag)
+		if (EnsureLockInitialized())
 		{
 			// Same 128-byte, 32-slot layout as _initatexit_m. Unlike that routine, this one
 			// returns 1 even when the lock could not be initialized, and then the list pointers
 			// are left unchanged.
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			IntPtr exitList = Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(exitList.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
