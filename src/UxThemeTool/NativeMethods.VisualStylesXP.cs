@@ -10,7 +10,7 @@ internal partial class NativeMethods
 {
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* GetProcAddress(HINSTANCE__* p0, [MarshalAs(UnmanagedType.LPStr)] string p1);
+	public static extern unsafe void* GetProcAddress(HINSTANCE__* hModule, [MarshalAs(UnmanagedType.LPStr)] string lpProcName);
 
 	/// <summary>
 	/// Loads the visual-styles library and keeps its handle in the object's first 4 bytes; a

@@ -51,27 +51,27 @@ internal partial class NativeMethods
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe ushort* wcsstr(ushort* p0, ushort* p1);
+	public static extern unsafe ushort* wcsstr(ushort* str, ushort* strSearch);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int wcscat_s(ushort* p0, uint p1, ushort* p2);
+	public static extern unsafe int wcscat_s(ushort* strDestination, uint numberOfElements, ushort* strSource);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int wcsncpy_s(ushort* p0, uint p1, ushort* p2, uint p3);
+	public static extern unsafe int wcsncpy_s(ushort* strDest, uint numberOfElements, ushort* strSource, uint count);
 
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* LocalFree(void* p0);
+	public static extern unsafe void* LocalFree(void* hMem);
 
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe uint FormatMessageW(uint p0, void* p1, uint p2, uint p3, ushort* p4, uint p5, sbyte** p6);
+	public static extern unsafe uint FormatMessageW(uint dwFlags, void* lpSource, uint dwMessageId, uint dwLanguageId, ushort* lpBuffer, uint nSize, sbyte** Arguments);
 
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -81,32 +81,32 @@ internal partial class NativeMethods
 	[DllImport("user32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int SetRect(tagRECT* p0, int p1, int p2, int p3, int p4);
+	public static extern unsafe int SetRect(tagRECT* lprc, int xLeft, int yTop, int xRight, int yBottom);
 
 	[DllImport("gdi32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe HFONT__* CreateFontIndirectW(tagLOGFONTW* p0);
+	public static extern unsafe HFONT__* CreateFontIndirectW(tagLOGFONTW* lplf);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void delete(void* p0);
+	public static extern unsafe void delete(void* memory);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* @new(uint p0);
+	public static extern unsafe void* @new(uint size);
 
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int FreeLibrary(HINSTANCE__* p0);
+	public static extern unsafe int FreeLibrary(HINSTANCE__* hLibModule);
 
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe HINSTANCE__* LoadLibraryW(ushort* p0);
+	public static extern unsafe HINSTANCE__* LoadLibraryW(ushort* lpLibFileName);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -115,7 +115,7 @@ internal partial class NativeMethods
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void _amsg_exit(int p0);
+	public static extern void _amsg_exit(int rterrnum);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -124,17 +124,17 @@ internal partial class NativeMethods
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void Sleep(uint p0);
+	public static extern void Sleep(uint dwMilliseconds);
 
 	[DllImport("msvcm80.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowModuleLoadException(string p0, Exception p1);
+	public static extern void ThrowModuleLoadException(string errorMessage, Exception innerException);
 
 	[DllImport("msvcm80.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowModuleLoadException(string p0);
+	public static extern void ThrowModuleLoadException(string errorMessage);
 
 	[DllImport("msvcm80.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -144,12 +144,12 @@ internal partial class NativeMethods
 	[DllImport("msvcm80.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
+	public static extern void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException);
 
 	[DllImport("msvcm80.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void RegisterModuleUninitializer(EventHandler p0);
+	public static extern void RegisterModuleUninitializer(EventHandler handler);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -159,7 +159,7 @@ internal partial class NativeMethods
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+	public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* exceptionPointers);
 
 	/// <summary>
 	/// Exit-list begin/end pointers are stored encoded by this call, so they must be decoded before
@@ -168,12 +168,12 @@ internal partial class NativeMethods
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* _encode_pointer(void* p0);
+	public static extern unsafe void* _encode_pointer(void* pointer);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* _decode_pointer(void* p0);
+	public static extern unsafe void* _decode_pointer(void* pointer);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
