@@ -759,7 +759,7 @@ internal partial class NativeMethods
 	{
 		// The pointer value is used as a metadata token within this module and resolved to a
 		// callable function pointer.
-		IntPtr functionPointer = GetThisModuleHandle().ResolveMethodHandle((int)(void*)methodToken).GetFunctionPointer();
+		IntPtr functionPointer = GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
 		return (delegate*<void*>)functionPointer.ToPointer();
 	}
 }
